@@ -1,0 +1,28 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Block : MonoBehaviour
+{
+	public GameObject Happy;
+	public int ouch=0;
+	public int doonce=0;
+	public GameObject slash;
+	public Block()
+	{}
+	public virtual void Start ()
+	{}
+	public virtual void Update ()
+	{}
+	/// <summary>
+	/// Any collider entering the trigger resets the level; the parameter name doesn't filter what
+	/// touched it.
+	/// </summary>
+	public virtual void OnTriggerEnter (Collider Happy)
+	{
+		ouch = 1;
+		Movements.gamegotreset = 1;
+		// doonce is never changed here, so a slash spawns on every entry.
+		if(doonce==0)
+		Instantiate(slash, Happy.transform.position, transform.rotation);
+	}
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class gatebronze : MonoBehaviour {
+    public GameObject Happysingh;
+    public GameObject bronzelock;
+	public Vector3 bronzelocklocation;
+    public int doonce2;
+    public static int gothit;
+    public int doonce;
+
+	// Use this for initialization
+	void Start () {
+		bronzelocklocation = bronzelock.transform.position = new Vector3 (bronzelock.transform.position.x, bronzelock.transform.position.y, bronzelock.transform.position.z);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (Movements.gamegotreset == 0) doonce = 0;
+	}
+	/// <summary>
+	/// Any collider entering makes this gate the respawn point, at height 1, whether or not the key
+	/// is held.
+	/// </summary>
+	void OnTriggerEnter(Collider Happysingh){
+        Movements.happyinitialposition = new Vector3(transform.position.x, 1, transform.position.z);
+        if (keybronze.bronzekeyobtained == 1)
+        {
+            // Lock removal and the poof happen only on the first hit with the key.
+            if (doonce2 == 0)
+            {
+                bronzelock.transform.position = new Vector3(-100, -100, -100);
+                leveleffects.lock3poof = 1;
+                doonce2 = 1;
+            }
+            // Raised on every hit with the key. keybronze clears it and hides the carried key.
+            gothit = 1;
+        }
+	}
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class level13script : MonoBehaviour {
+    public GameObject happy;
+    public GameObject star1;
+    public GameObject star2;
+    public int star1int;
+    public int star2int;
+    public float timer;
+    public GameObject poofeffectbig;
+	// Use this for initialization
+	void Start () {
+		// GetInt returns 0 for a missing key, so a star shows unless it was saved before.
+		if (PlayerPrefs.GetInt("13star1") == 1)
+		{
+			star1.transform.localScale  = new Vector3(0,0,0);
+			star1int = 1;
+		}
+		
+		if (PlayerPrefs.GetInt("13star2") == 1)
+        {
+			star2.transform.localScale  = new Vector3(0,0,0);
+			star2int = 1;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// A star is collected within 1 unit of the player, once only. Its position becomes the
+		// respawn point.
+		if (Vector3.Distance(star1.transform.position, happy.transform.position) < 1 && star1int == 0)
+		{
+			Movements.happyinitialposition = new Vector3 (star1.transform.position.x, 1, star1.transform.position.z);
+			star1.transform.localScale  = new Vector3(0,0,0);
+			star1int = 1;
+			Instantiate(poofeffectbig, star1.transform.position, transform.rotation);
+		}
+		if (Vector3.Distance(star2.transform.position, happy.transform.position) < 1 && star2int == 0)
+		{
+			Movements.happyinitialposition = new Vector3 (star2.transform.position.x, 1, star2.transform.position.z);
+			star2.transform.localScale  = new Vector3(0,0,0);
+			star2int = 1;
+			Instantiate(poofeffectbig, star2.transform.position, transform.rotation);
+		}
+		
+		
+		// timer is 0 while idle and 1 once done; otherwise it holds a deadline. A dance at 10.0 s
+		// ends at 12.4. Deadlines are at least 2.4, so they never equal 0 or 1.
+		if (Movements.happyshoulddance == 1 && timer == 0)
+			timer = Time.time + 2.4f;
+		
+		if (timer < Time.time && timer != 0 && timer != 1)
+		{
+			if (star1int == 1)
+				PlayerPrefs.SetInt("13star1", 1);
+			if (star2int == 1)
+				PlayerPrefs.SetInt("13star2", 1);
+			// Set to 1 first so saving and loading happen once.
+			timer = 1;
+			// Static fields persist across the scene load, so they are reset here before the menu.
+			Pause.gamepaused = 0;
+			Movements.isjumping = 0;
+			keybronze.bronzekeyobtained = 0;
+			keybronze.touchedbronzelock = 0;
+			keysilver.silverkeyobtained = 0;
+			keysilver.touchedsilverlock = 0;
+			keygold.goldkeyobtained = 0;
+			keygold.touchedgoldlock = 0;
+			gategold.gothit = 0;
+	        gatesilver.gothit = 0;
+	        gatebronze.gothit = 0;
+	        Movements.gamegotreset = 0;
+			Movements.happyshoulddance = 0;
+	        PlayerPrefs.SetInt ("level13", 1);
+			Application.LoadLevel("level menu");
+		}
+	}
+}
