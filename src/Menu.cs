@@ -221,9 +221,9 @@ public class Menu : MonoBehaviour
 					gatelock[levelcompleted].transform.position = gatelockpos[levelcompleted];
 				}
 			}
-			// This sums levelstars[0..14] while the badges read [1..15], so level 15's stars are
-			// never counted. The cup grows only when the running total hits exactly 24.
-			totalstars = totalstars + levelstars[x];
+			// This sums levelstars[1..15], the levels the badges show. The cup grows only when the
+			// running total hits exactly 24.
+			totalstars = totalstars + levelstars[x+1];
 			if(totalstars==24)
 			{
 				cup.transform.localScale = new Vector3(0.15f,0.15f,0.15f);
