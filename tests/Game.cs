@@ -16,7 +16,8 @@ static class Game
 		foreach (Type type in typeof(Menu).Assembly.GetTypes())
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (!field.IsLiteral) field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
+		PlayerPrefs.file = Path.Combine(Path.GetTempPath(), "platformer-tests-PlayerPrefs.txt");
+		File.Delete(PlayerPrefs.file);
 		foreach (string key in saved) PlayerPrefs.SetInt(key, 1);
 		Host.Start(scene);
 	}
