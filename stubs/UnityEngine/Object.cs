@@ -62,7 +62,6 @@ namespace UnityEngine
 		{
 			Component component = (Component)Activator.CreateInstance(type);
 			component.gameObject = this;
-			component.name = name;
 			if (component is Transform)
 			{
 				components.Remove(transform);
