@@ -14,6 +14,7 @@ public static class Host
 	public static List<GameObject> watched = new List<GameObject>();
 	public static GameObject player;
 	public static GameObject model;
+	public static GameObject camera;
 	public static loadingmodel loading;
 	public static Soundeffect sound;
 	public static MonoBehaviour hints;
@@ -81,6 +82,12 @@ public static class Host
 	{
 		StringBuilder s = new StringBuilder();
 		s.AppendFormat(CultureInfo.InvariantCulture, "{0} at {1:0.00} s: player at {2}, {3}\n", Application.loadedLevelName, Time.time, player.transform.position, model.animation.playing);
+		s.Append("  camera at " + camera.transform.position + ", facing " + camera.transform.forward + "\n");
+		foreach (string name in new string[] { "ground effect", "ground effect(Clone)" })
+		{
+			GameObject effect = GameObject.Find(name);
+			if (effect != null) s.Append("  " + name + " at " + effect.transform.position + "\n");
+		}
 		Dictionary<string, int> effects = new Dictionary<string, int>();
 		foreach (GameObject go in Engine.objects)
 		{
@@ -96,9 +103,16 @@ public static class Host
 		if (monkey != null) s.Append("  monkey at " + monkey.transform.position + ", " + monkey.animation.playing + "\n");
 		if (hints != null) s.Append("  arrow to " + hints.GetType().GetField("destination").GetValue(hints) + "\n");
 		s.Append("  black screen " + (InView(loading.blackscreen) ? "shown" : "hidden") + "\n");
+		s.Append("  loading animation " + (loading.modelloading.animation.playing ?? "none") + "\n");
 		AudioSource music = sound.levelspeaker.audio;
 		s.AppendFormat(CultureInfo.InvariantCulture, "  music {0} at {1:0.00}{2}, ambient {3}\n", music.clip == null ? "none" : music.clip.name, music.volume, music.isPlaying ? "" : " (stopped)", sound.ambientspeaker.audio.clip.name);
+		s.Append("  sounds " + Playing(sound.speaker1.audio) + ", " + Playing(sound.speaker2.audio) + "\n");
 		return s.ToString();
+	}
+
+	static string Playing(AudioSource speaker)
+	{
+		return (speaker.clip == null ? "none" : speaker.clip.name) + (speaker.isPlaying ? "" : " (stopped)");
 	}
 
 	static GameObject Make(string name, float x, float y, float z)
@@ -156,7 +170,8 @@ public static class Host
 		model = Make("happysingh", 0, 1, 0);
 		model.AddComponent<Animation>();
 		Follow(model, player, false);
-		Follow(Make("camera", 0, 1, 0), model, true);
+		camera = Make("camera", 0, 1, 0);
+		Follow(camera, model, true);
 		movements.happysingh = model;
 		movements.happysinghcomp = model;
 		movements.movespeed = 4;
