@@ -63,7 +63,7 @@ public class AI : MonoBehaviour
 	   		{
 				if(Mathf.Abs(transform.position.x - currentpos.x) < 0.1f)
 				{
-					if(Mathf.Abs(transform.position.y - currentpos.y) < 0.1f)
+					if(Mathf.Abs(transform.position.z - currentpos.z) < 0.1f)
 					{
 						aicomp.animation.CrossFade(airest.name);
 					}

@@ -102,7 +102,7 @@ void Update()
 	// From doonce 7, being within 12 units of the monkeys gives stage 8 and within 4 gives stage
 	// 9.
 	if(gategold.gothit == 1)
-          { if (doonce==9) { instructionstext.guiText.text = string.Empty; doonce=10;} }
+          { if (doonce>=7 && doonce<=9) { instructionstext.guiText.text = string.Empty; doonce=10;} }
 	else if(Vector3.Distance(happysingh.transform.position , monkeybhancha.transform.position)<4 && doonce==8)
 	   { instructionstext.guiText.text = "break the group by luring one towards you"; doonce=9; }
 	else if(Vector3.Distance(happysingh.transform.position , monkeybhancha.transform.position)<12 && doonce==7)

@@ -292,10 +292,10 @@ if(happysecondposition!=happyinitialposition)
 	{
 		angle2 = angle2-360;
 	}
-    // Moves only when |vertical| + |horizontal| exceeds 0.2. Sprint moves at 1.5× and running at
-    // 1.2×.
+    // Moves only while unpaused and |vertical| + |horizontal| exceeds 0.2. Sprint moves at 1.5× and
+    // running at 1.2×.
     if((!((Mathf.Abs(CFInput.GetAxis("Vertical")+Input.GetAxis("Vertical"))+Mathf.Abs(CFInput.GetAxis("Horizontal")+Input.GetAxis("Horizontal"))) <= 0.2f)) 
-    && (gamegotreset==0)& (happyshoulddance==0)	&&	(CFInput.GetButton("sprint")))
+    && (gamegotreset==0)& (happyshoulddance==0)	&&	(CFInput.GetButton("sprint")) && (Pause.gamepaused==0))
 	{
 	cc.Move(moveDirection*Time.deltaTime*1.5f); 
 	happysingh.transform.eulerAngles = new Vector3(happysingh.transform.rotation.x, angle2,happysingh.transform.rotation.z);
@@ -331,7 +331,7 @@ if(happysecondposition!=happyinitialposition)
 		  
 	else if((!((Mathf.Abs(CFInput.GetAxis("Vertical")+Input.GetAxis("Vertical"))+
 	Mathf.Abs(CFInput.GetAxis("Horizontal")+Input.GetAxis("Horizontal"))) <= 0.2f)) 
-	&& (gamegotreset==0)& (happyshoulddance==0))
+	&& (gamegotreset==0)& (happyshoulddance==0) && (Pause.gamepaused==0))
 	{
 	cc.Move(moveDirection*Time.deltaTime*1.2f); 
 	happysingh.transform.eulerAngles = new Vector3(happysingh.transform.rotation.x, angle2,happysingh.transform.rotation.z);

@@ -123,11 +123,12 @@ public class PlayerTests
 	public void EscPausesAndResumesAndJumpQuitsToTheHub()
 	{
 		Game.Launch("level 3");
-		Game.Play("40", "1 Esc", "10 Vertical=1");
+		Game.Play("40", "10 Vertical=1", "1 Esc Vertical=1", "10 Vertical=1 touch:sprint");
 		Assert.Equal(1, Pause.gamepaused);
 		Assert.Equal("You can't kill the monkeys, jump over them", Game.Text("instructions0"));
 		Assert.True(Game.Shown("pause screen"));
-		Assert.Equal(0, Game.Player().z);
+		Assert.Equal(1.056f, Game.Player().z, 3);
+		Assert.Equal("idle", Host.model.animation.playing);
 		Game.Play("1 Esc");
 		Assert.Equal(0, Pause.gamepaused);
 		Assert.Equal("", Game.Text("pausetext"));
