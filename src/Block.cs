@@ -14,15 +14,14 @@ public class Block : MonoBehaviour
 	public virtual void Update ()
 	{}
 	/// <summary>
-	/// Any collider entering the trigger resets the level; the parameter name doesn't filter what
-	/// touched it.
+	/// Any collider entering the trigger resets the level, and the slash spawns where it is.
 	/// </summary>
-	public virtual void OnTriggerEnter (Collider Happy)
+	public virtual void OnTriggerEnter (Collider other)
 	{
 		ouch = 1;
 		Movements.gamegotreset = 1;
 		// doonce is never changed here, so a slash spawns on every entry.
 		if(doonce==0)
-		Instantiate(slash, Happy.transform.position, transform.rotation);
+		Instantiate(slash, other.transform.position, transform.rotation);
 	}
 }

@@ -22,7 +22,7 @@ public class gategold : MonoBehaviour {
 	/// <summary>
 	/// Any collider entering makes this gate the respawn point, at height 1, key or not.
 	/// </summary>
-	void OnTriggerEnter(Collider Happysingh){
+	void OnTriggerEnter(Collider other){
         Movements.happyinitialposition = new Vector3(transform.position.x, 1, transform.position.z);
         if (keygold.goldkeyobtained == 1)
         {

@@ -21,7 +21,7 @@ public class gatesilver : MonoBehaviour {
 	/// Any collider entering makes this gate the respawn point, at height 1, whether or not the key
 	/// is held.
 	/// </summary>
-	void OnTriggerEnter(Collider Happysingh){
+	void OnTriggerEnter(Collider other){
         Movements.happyinitialposition = new Vector3(transform.position.x, 1, transform.position.z);
         if (keysilver.silverkeyobtained == 1)
         {

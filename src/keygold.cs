@@ -43,7 +43,7 @@ public class keygold : MonoBehaviour {
 	/// Every touch moves the respawn point here. Only the first touch picks the key up, since
 	/// doonce2 is never reset here.
 	/// </summary>
-	void OnTriggerEnter(Collider Happysingh){
+	void OnTriggerEnter(Collider other){
 		Movements.happyinitialposition = new Vector3 (transform.position.x, 1, transform.position.z);
         if (doonce2 == 0)
         {
