@@ -17,8 +17,6 @@ public class AI : MonoBehaviour
 	public GameObject fighteffect;
 	public float range=2;
 	public GameObject ladaijhagada;
-	public AI()
-	{}
 	/// <summary>
 	/// Caches the spawn position so the enemy can walk back to it and be snapped there when the
 	/// level resets.

@@ -7,8 +7,6 @@ public class Block : MonoBehaviour
 	public int ouch=0;
 	public int doonce=0;
 	public GameObject slash;
-	public Block()
-	{}
 	public virtual void Start ()
 	{}
 	public virtual void Update ()

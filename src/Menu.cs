@@ -240,7 +240,7 @@ public class Menu : MonoBehaviour
 		}
 		// The saved x and z are truncated to ints, so the player respawns up to a unit off; y is
 		// forced to 1.
-		happyinitialpos = new Vector3((float)PlayerPrefs.GetInt("x"),1,(float)PlayerPrefs.GetInt("z"));
+		happyinitialpos = new Vector3(PlayerPrefs.GetInt("x"),1,PlayerPrefs.GetInt("z"));
 	}
 	public virtual void Update ()
 	{

@@ -10,7 +10,7 @@ public class gatebronze : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		bronzelocklocation = bronzelock.transform.position = new Vector3 (bronzelock.transform.position.x, bronzelock.transform.position.y, bronzelock.transform.position.z);
+		bronzelocklocation = bronzelock.transform.position;
 	}
 	
 	// Update is called once per frame

@@ -11,7 +11,7 @@ public class gategold : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		goldlocklocation = goldlock.transform.position = new Vector3 (goldlock.transform.position.x, goldlock.transform.position.y, goldlock.transform.position.z);
+		goldlocklocation = goldlock.transform.position;
         testing = PlayerPrefs.GetInt("testing");
 	}
 	

@@ -10,7 +10,7 @@ public class gatesilver : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		silverlocklocation = silverlock.transform.position = new Vector3 (silverlock.transform.position.x, silverlock.transform.position.y, silverlock.transform.position.z);
+		silverlocklocation = silverlock.transform.position;
 	}
 	
 	// Update is called once per frame

@@ -13,8 +13,8 @@ public class keybronze : MonoBehaviour {
     public int doonce;
 	// Use this for initialization
 	void Start () {
-		happybronzekeysize = new Vector3 (happybronzekey.transform.localScale.x, happybronzekey.transform.localScale.y, happybronzekey.transform.localScale.z);
-		bronzekeysize = new Vector3 (bronzekey.transform.localScale.x, bronzekey.transform.localScale.y, bronzekey.transform.localScale.z);
+		happybronzekeysize = happybronzekey.transform.localScale;
+		bronzekeysize = bronzekey.transform.localScale;
 		happybronzekey.transform.localScale = new Vector3(0f,0f,0f);
 	}
 	
@@ -53,7 +53,6 @@ public class keybronze : MonoBehaviour {
 		    bronzekey.transform.localScale = new Vector3(0f,0f,0f);
             // Scaled to zero and moved out to (-100,-100,-100).
             bronzekey.transform.position = new Vector3(-100,-100,-100);
-		    happybronzekey.transform.localScale = happybronzekeysize;
 		    happybronzekey.transform.localScale = happybronzekeysize;
             leveleffects.key3poof = 1;
         }

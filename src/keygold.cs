@@ -13,8 +13,8 @@ public class keygold : MonoBehaviour {
     public int doonce2;
 	// Use this for initialization
 	void Start () {
-		happygoldkeysize = new Vector3 (happygoldkey.transform.localScale.x, happygoldkey.transform.localScale.y, happygoldkey.transform.localScale.z);
-		goldkeysize = new Vector3 (goldkey.transform.localScale.x, goldkey.transform.localScale.y, goldkey.transform.localScale.z);
+		happygoldkeysize = happygoldkey.transform.localScale;
+		goldkeysize = goldkey.transform.localScale;
 		happygoldkey.transform.localScale = new Vector3(0f,0f,0f);
 	}
 	
@@ -51,7 +51,6 @@ public class keygold : MonoBehaviour {
 		    goldkeyobtained = 1;
 		    goldkey.transform.localScale = new Vector3(0f,0f,0f);
 		    goldkey.transform.position = new Vector3(-100,-100,-100);
-		    happygoldkey.transform.localScale = happygoldkeysize;
 		    happygoldkey.transform.localScale = happygoldkeysize;
             leveleffects.key1poof = 1;
         }

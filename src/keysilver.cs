@@ -13,8 +13,8 @@ public class keysilver : MonoBehaviour {
     public int doonce2;
 	// Use this for initialization
 	void Start () {
-		happysilverkeysize = new Vector3 (happysilverkey.transform.localScale.x, happysilverkey.transform.localScale.y, happysilverkey.transform.localScale.z);
-		silverkeysize = new Vector3 (silverkey.transform.localScale.x, silverkey.transform.localScale.y, silverkey.transform.localScale.z);
+		happysilverkeysize = happysilverkey.transform.localScale;
+		silverkeysize = silverkey.transform.localScale;
 		happysilverkey.transform.localScale = new Vector3(0f,0f,0f);
 	}
 	
@@ -51,7 +51,6 @@ public class keysilver : MonoBehaviour {
             doonce2 = 1;
 		    silverkeyobtained = 1;
 		    silverkey.transform.localScale = new Vector3(0f,0f,0f);
-		    happysilverkey.transform.localScale = happysilverkeysize;
 		    happysilverkey.transform.localScale = happysilverkeysize;
 		    silverkey.transform.position = new Vector3(-100,-100,-100);
             leveleffects.key2poof = 1;
