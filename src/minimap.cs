@@ -55,10 +55,8 @@ void Update()
 	if(loadingmodel.ready == 1) pointer.transform.localScale = new Vector3(0, 0, 0);
 	if(loadingmodel.ready == 0) pointer.transform.localScale = pointersize;
 
-	Vector3 relativePos2 = (destination - pointer.transform.position);
 	// LookRotation receives a zero vector if the pointer sits exactly on destination.
-	Quaternion rotation2 = Quaternion.LookRotation(relativePos2);
-	pointer.transform.rotation = rotation2;
+	pointer.transform.rotation = Quaternion.LookRotation(destination - pointer.transform.position);
 	
 	if(Time.time > x && x!=0)
 	{

@@ -64,9 +64,7 @@ void Update()
 	if(loadingmodel.ready == 1) pointer.transform.localScale = new Vector3(0, 0, 0);
 	if(loadingmodel.ready == 0) pointer.transform.localScale = pointersize;
 
-	Vector3 relativePos2 = (destination - pointer.transform.position);
-	Quaternion rotation2 = Quaternion.LookRotation(relativePos2);
-	pointer.transform.rotation = rotation2;
+	pointer.transform.rotation = Quaternion.LookRotation(destination - pointer.transform.position);
 	
 	// Tutorial hints come 3 seconds apart, doonce going 0 to 4, and they wait while the game is
 	// paused; x set to 0 stops them.
